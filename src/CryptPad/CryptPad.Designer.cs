@@ -98,7 +98,7 @@ namespace CryptPad {
             this.menuHelpLocal = new System.Windows.Forms.MenuItem();
             this.menuHelpSep1 = new System.Windows.Forms.MenuItem();
             this.menuHelpAbout = new System.Windows.Forms.MenuItem();
-            this.txtBody = new System.Windows.Forms.TextBox();
+            this.txtBody = new global::CryptPad.CompatibleTextBox();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.statusStripLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
             this.statusStripLabel2 = new System.Windows.Forms.ToolStripStatusLabel();

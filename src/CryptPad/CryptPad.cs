@@ -317,6 +317,7 @@ namespace CryptPad {
                         Unescape(arguments[3]),Unescape(arguments[4]),
                         RegexOptions.IgnoreCase | RegexOptions.Multiline
                     );
+                    txtBody.Modified = true;
                     break;
                 case "REGEXMATCH":
                     if (Arg5Test(arguments)) {
@@ -327,6 +328,7 @@ namespace CryptPad {
                         Unescape(arguments[3]),Unescape(arguments[4]),
                         RegexOptions.Multiline
                     );
+                    txtBody.Modified = true;
                     break;
                 case "READONLY":
                     if (automation_script) {
@@ -370,7 +372,7 @@ namespace CryptPad {
                 DisplayArguments(arguments,"Too many arguments!");
                 return false;
             }
-            if (AutoOpen(arguments[3])) {
+            if (4 == arguments.Length && AutoOpen(arguments[3])) {
                 return true;
             }
             if (encode != saved_encoding_enum) {
@@ -1746,7 +1748,7 @@ namespace CryptPad {
 
         string Encrypt(string s) {
             if (null == encryption_string
-                && System.Windows.Forms.DialogResult.Cancel == Encryption()
+                && (System.Windows.Forms.DialogResult.Cancel == Encryption() || null == encryption_string)
             ) {
                 return s;
             }
