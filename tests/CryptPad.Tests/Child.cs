@@ -29,7 +29,9 @@ namespace CryptPad.Tests {
             public string Output;
             string[] Lines { get { return Output.Split('\n').Select(l => l.TrimEnd('\r')).ToArray(); } }
             public string Value(string key) {
-                return Lines.Where(l => l.StartsWith(key + ": ")).Select(l => l.Substring(key.Length + 2)).FirstOrDefault();
+                string value = Lines.Where(l => l.StartsWith(key + ": ")).Select(l => l.Substring(key.Length + 2)).FirstOrDefault();
+                Assert.True(null != value, "no " + key + " in:\n" + Output);
+                return value;
             }
             public string Title { get { return Value("TITLE"); } }
             public string Text { get { return Value("TEXT").Replace("\\n", "\n").Replace("\\r", "\r"); } }
@@ -126,7 +128,7 @@ namespace CryptPad.Tests {
                 process.ErrorDataReceived += (s, e) => { lock (output) { output.AppendLine(e.Data); } };
                 process.BeginOutputReadLine();
                 process.BeginErrorReadLine();
-                if (!process.WaitForExit(90000)) {
+                if (!process.WaitForExit(30000)) {
                     process.Kill();
                     process.WaitForExit();
                     lock (output) { output.AppendLine("TIMEOUT"); }
@@ -205,25 +207,37 @@ namespace CryptPad.Tests {
             });
         }
 
+        //  Answers the newest open dialog, once; again after its reply if it stays open.
         static void Answer(object sender, EventArgs e) {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray()) {
-                if (!form.Modal || !form.Visible || answered.Contains(form)) {
-                    continue;
-                }
-                answered.Add(form);
-                if ("Messageboxform" == form.GetType().Name) {
-                    string text = form.Controls.OfType<TextBox>().First().Text;
-                    Messages.Add(text);
-                    Console.WriteLine("MESSAGE: " + text.Replace("\r\n", " | "));
-                }
-                if (0 < replies.Count) {
-                    replies.Dequeue()(form);
-                } else if (null != form.AcceptButton) {
-                    form.AcceptButton.PerformClick();
-                } else {
-                    form.Close();
-                }
+            Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+            if (null == form || answered.Contains(form)) {
                 return;
+            }
+            answered.Add(form);
+            if ("Messageboxform" == form.GetType().Name) {
+                string text = form.Controls.OfType<TextBox>().First().Text;
+                Messages.Add(text);
+                Console.WriteLine("MESSAGE: " + text.Replace("\r\n", " | "));
+            }
+            Action<Form> reply = (0 < replies.Count) ? replies.Dequeue() : Accept;
+            //  Posted, so that a dialog the reply opens is answered in turn.
+            form.BeginInvoke((MethodInvoker)delegate {
+                try {
+                    reply(form);
+                } catch (Exception exception) {
+                    Fail(exception);
+                }
+                if (!form.IsDisposed && form.Visible) {
+                    answered.Remove(form);
+                }
+            });
+        }
+
+        static void Accept(Form form) {
+            if (null != form.AcceptButton) {
+                form.AcceptButton.PerformClick();
+            } else {
+                form.Close();
             }
         }
 
