@@ -4,6 +4,8 @@ namespace CryptPad {
     //  - Mono counts the lines of GetLineFromCharIndex from 1, where .NET, and Mono's own
     //    GetFirstCharIndexFromLine, count them from 0: the line of an index is the one whose first
     //    character is at or before it.
+    //  - Mono's SelectionLength counts each line break in the selection twice over; the selected
+    //    text itself is right.
     //  - Mono's Paste leaves Modified as it was, where .NET sets it; setting Text clears it on both.
     public class CompatibleTextBox : System.Windows.Forms.TextBox {
         public override int GetLineFromCharIndex(int index) {
@@ -13,6 +15,15 @@ namespace CryptPad {
                 line--;
             }
             return line;
+        }
+
+        public override int SelectionLength {
+            get {
+                return this.SelectedText.Length;
+            }
+            set {
+                base.SelectionLength = value;
+            }
         }
 
         protected override void OnTextChanged(System.EventArgs e) {

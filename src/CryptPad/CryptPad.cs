@@ -1157,11 +1157,12 @@ namespace CryptPad {
         private void menuHelpOnline_Click(object sender,System.EventArgs e) {
             System.Diagnostics.Process process = new System.Diagnostics.Process();
             process.StartInfo.FileName = CRYPTPAD_URL;
+            ShellOpen(process.StartInfo);
             process.Start();
         }
 
         private void menuHelpLocal_Click(object sender,System.EventArgs e) {
-            string s = System.AppDomain.CurrentDomain.BaseDirectory + "\\CryptPad.html";
+            string s = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory,"CryptPad.html");
             if (!System.IO.File.Exists(s)) {
                 string[] lines = {
                     "Open online location ",
@@ -1173,7 +1174,17 @@ namespace CryptPad {
             }
             System.Diagnostics.Process process = new System.Diagnostics.Process();
             process.StartInfo.FileName = s;
+            ShellOpen(process.StartInfo);
             process.Start();
+        }
+
+        //  Mono's Process.Start runs programs only: a URL or a document goes to the system's
+        //  opener, xdg-open, as the Windows shell opens it.
+        void ShellOpen(System.Diagnostics.ProcessStartInfo startInfo) {
+            if (System.PlatformID.Unix == System.Environment.OSVersion.Platform) {
+                startInfo.Arguments = "\"" + startInfo.FileName + "\"";
+                startInfo.FileName = "xdg-open";
+            }
         }
 
         private void menuHelpAbout_Click(object sender, System.EventArgs e) {

@@ -217,7 +217,7 @@ namespace CryptPad.Tests {
             if ("Messageboxform" == form.GetType().Name) {
                 string text = form.Controls.OfType<TextBox>().First().Text;
                 Messages.Add(text);
-                Console.WriteLine("MESSAGE: " + text.Replace("\r\n", " | "));
+                Console.WriteLine("MESSAGE: " + text.Replace("\r\n", "\n").Replace("\n", " | "));
             }
             Action<Form> reply = (0 < replies.Count) ? replies.Dequeue() : Accept;
             //  Posted, so that a dialog the reply opens is answered in turn.

@@ -12,5 +12,27 @@ namespace CryptPad.Tests {
             Assert.Equal("Line: 1 Char: 1", Status(1));
             Assert.Equal("UTF-8 (ASCII)", Status(4));
         }
+
+        [Fact]
+        public void J19_J20_SettingsAreKeptAcrossRuns() {
+            if (IsParent) {
+                Assert.True(0 == Run("change").ExitCode, "first run");
+                Result second = Run("check");
+                Assert.True(0 == second.ExitCode, second.Output);
+                return;
+            }
+            System.Windows.Forms.MenuItem before = (System.Windows.Forms.MenuItem)Get(Pad, "menuViewBefore");
+            if ("change" == Phase) {
+                Assert.True(Pad.txtBody.WordWrap && before.Checked);
+                Menu("menuFormatWordWrap");
+                Menu("menuViewBefore");
+                Pad.Bounds = new System.Drawing.Rectangle(40, 50, 600, 300);
+                return;
+            }
+            Assert.False(Pad.txtBody.WordWrap);
+            Assert.False(before.Checked);
+            Assert.False(((System.Windows.Forms.ToolStripStatusLabel)Get(Pad, "statusStripLabel2")).Visible);
+            Assert.Equal(new System.Drawing.Rectangle(40, 50, 600, 300), Pad.Bounds);
+        }
     }
 }
