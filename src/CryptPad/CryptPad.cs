@@ -729,6 +729,7 @@ namespace CryptPad {
                 return;
             }
             txtBody.Modified = true;
+            Title(current_file_name);
         }
 
         private void menuFileExit_Click(object sender, System.EventArgs e) {

@@ -243,6 +243,9 @@ namespace Messagebox_Class
 				}
 
 				form.Height = height;
+				// Mono gives a multiline text box back the height it was last set to when its window
+				// is made, not the one its anchors gave it: set that one.
+				form.textMessage.Height = form.textMessage.Height;
 				form.textMessage.Text = text;
 				// The caption is always prefixed with the product name, so a null caption shows
 				// the name alone.

@@ -215,8 +215,11 @@ namespace CryptPad.Tests {
             if (Start()) {
                 return;
             }
+            int shown = 0;
+            Reply(form => { shown = form.Controls.OfType<TextBox>().First().Height; Press(form, "OK"); });
             Menu("menuToolsCommandLine");
             Assert.Contains("Environment.GetCommandLineArgs.Length = 1", Messages.Last());
+            Assert.True(shown > 3 * Pad.Font.Height, "the message box shows every line");
             Assert.DoesNotContain("exiting", Messages.Last());
             Assert.False(Pad.IsDisposed);
         }

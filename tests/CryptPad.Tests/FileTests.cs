@@ -132,6 +132,7 @@ namespace CryptPad.Tests {
             Pad.txtBody.Paste("Meet at noon");
             Reply("pass word>OK");
             Menu("menuFileEncryption");
+            Assert.Equal("Untitled - CryptPad (Encrypted)", Pad.Text);
             Choose(8, file, "Save");
             Menu("menuFileSave");
             Assert.Equal("secret.safe - CryptPad (Encrypted)", Pad.Text);

@@ -27,12 +27,21 @@ namespace CryptPad.Tests {
                 Menu("menuFormatWordWrap");
                 Menu("menuViewBefore");
                 Pad.Bounds = new System.Drawing.Rectangle(40, 50, 600, 300);
+                //  As the Font and Color dialogs of the Format menu end.
+                Set("CurrentFont", new System.Drawing.Font("DejaVu Sans Mono", 14F));
+                Set("FontColor", System.Drawing.Color.DarkRed);
                 return;
             }
             Assert.False(Pad.txtBody.WordWrap);
             Assert.False(before.Checked);
             Assert.False(((System.Windows.Forms.ToolStripStatusLabel)Get(Pad, "statusStripLabel2")).Visible);
             Assert.Equal(new System.Drawing.Rectangle(40, 50, 600, 300), Pad.Bounds);
+            Assert.Equal(14F, Pad.txtBody.Font.Size);
+            Assert.Equal(System.Drawing.Color.DarkRed.ToArgb(), Pad.txtBody.ForeColor.ToArgb());
+        }
+
+        static void Set(string property, object value) {
+            typeof(global::CryptPad.CryptPad).GetProperty(property, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(Pad, value);
         }
     }
 }
