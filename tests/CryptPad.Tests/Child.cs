@@ -255,6 +255,15 @@ namespace CryptPad.Tests {
             return field.GetValue(owner);
         }
 
+        public static void Body(string text) {
+            Pad.txtBody.Text = text;
+            Pad.txtBody.Select(0, 0);
+        }
+
+        public static bool Enabled(string menu) {
+            return ((MenuItem)Get(Pad, menu)).Enabled;
+        }
+
         public static string Status(int label) {
             return ((ToolStripStatusLabel)Get(Pad, "statusStripLabel" + label)).Text;
         }

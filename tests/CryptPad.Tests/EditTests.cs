@@ -7,15 +7,6 @@ using Xunit;
 
 namespace CryptPad.Tests {
     public class EditTests : Child {
-        static void Body(string text) {
-            Pad.txtBody.Text = text;
-            Pad.txtBody.Select(0, 0);
-        }
-
-        static bool Enabled(string menu) {
-            return ((MenuItem)Get(Pad, menu)).Enabled;
-        }
-
         //  As the menu bar does when the Edit menu opens.
         static void OpenEditMenu() {
             typeof(MenuItem).GetMethod("OnPopup", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get(Pad, "menuEdit"), new object[] { EventArgs.Empty });

@@ -6,10 +6,6 @@ using Xunit;
 
 namespace CryptPad.Tests {
     public class FileTests : Child {
-        static bool Enabled(string menu) {
-            return ((MenuItem)Get(Pad, menu)).Enabled;
-        }
-
         [Fact]
         public void J3_OpensAsBinaryOrReadOnly() {
             string file = File("data.txt", "AB\r\n");

@@ -4,11 +4,6 @@ using Xunit;
 
 namespace CryptPad.Tests {
     public class FindTests : Child {
-        static void Body(string text) {
-            Pad.txtBody.Text = text;
-            Pad.txtBody.Select(0, 0);
-        }
-
         static void Set(Form dialog, string box, string text) {
             ((TextBox)Get(dialog, box)).Text = text;
         }
