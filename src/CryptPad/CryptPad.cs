@@ -2051,7 +2051,7 @@ namespace CryptPad {
                     return clf;
                 }
                 clf++;
-            } while (clf == cr + 2);
+            } while (0 <= cr && clf == cr + 2);
             if (0 > cr) {   //  No '\r' found
                 return clf - 1;
             }

@@ -20,9 +20,18 @@ namespace CryptPad.Tests {
         public void J23_RewritesTheFileInTheEncoding(string verb, string hex) {
             Encoding from = ("UTF-16RB" == verb) ? Encoding.Unicode : Encoding.BigEndianUnicode;
             string file = File("doc.txt", from.GetPreamble().Concat(from.GetBytes("a1\u00e9\r\n")).ToArray());
-            Result result = Launch(null, "do", verb, file);
+            Result result = Program("do", verb, file);
             Assert.Equal(0, result.ExitCode);
             Assert.Equal(hex, Hex(System.IO.File.ReadAllBytes(file)));
+        }
+
+        [Fact]
+        public void J23_AnAsciiFileBecomesUtf16ThenUtf8WithBom() {
+            string file = File("doc.txt", "ab\r\n");
+            Assert.Equal(0, Program("DO", "UTF-16", file).ExitCode);
+            Assert.Equal("610062000D000A00", Hex(System.IO.File.ReadAllBytes(file)));
+            Assert.Equal(0, Program("DO", "UTF-8B", file).ExitCode);
+            Assert.Equal("EFBBBF61620D0A", Hex(System.IO.File.ReadAllBytes(file)));
         }
 
         [Fact]
@@ -69,23 +78,23 @@ namespace CryptPad.Tests {
                 "DO REGEX \"^OLD \\q(\\w+)\\q\" \"new $1\"\r\n" +
                 "DO REGEXMATCH ^Green x\r\n" +
                 "DO UTF-16B\r\n");
-            Result result = Launch(null, script);
+            Result result = Program(script);
             Assert.Equal(0, result.ExitCode);
             Assert.Equal(Hex(Encoding.Unicode.GetPreamble().Concat(Encoding.Unicode.GetBytes("green blue green\r\nnew quoted\r\n")).ToArray()), Hex(System.IO.File.ReadAllBytes(file)));
         }
 
         [Fact]
         public void J25_ScriptFormsAndErrors() {
-            string file = File("doc.txt", "a b\r\n");
-            File("one.cryptpad", "DO REGEXMATCH b c\r\n");
-            Result withFile = Launch(null, Path.Combine(Dir, "one.cryptpad"), file);
+            string file = File("doc.txt", Encoding.UTF8.GetPreamble().Concat(Encoding.UTF8.GetBytes("a b xxx \u00e9\r\n")).ToArray());
+            string script = File("script.cryptpad", "DO REPLACE \"a b\" \"c\"\r\nDO REGEX x+ y\r\nDO ANSI\r\n");
+            Result withFile = Program(script, file);
             Assert.Equal(0, withFile.ExitCode);
-            Assert.Equal("a c\r\n", System.IO.File.ReadAllText(file));
+            Assert.Equal("63207920E90D0A", Hex(System.IO.File.ReadAllBytes(file)));
             string bad = File("bad.cryptpad", "DO EDIT doc.txt\r\nDO REPLACE \"a\" \"x\r\n");
             Result error = Launch(null, "DO", "SCRIPT", bad);
             Assert.Equal(2, error.ExitCode);
             Assert.True(error.Saw("Automation Script Line: 2 |  | Command Line Automation is exiting immediately! |  | No terminating quote!"), error.Output);
-            Assert.Equal("a c\r\n", System.IO.File.ReadAllText(file));
+            Assert.Equal("c y \u00e9\r\n", System.IO.File.ReadAllText(file, Encoding.GetEncoding(1252)));
         }
     }
 }

@@ -89,6 +89,11 @@ namespace CryptPad.Tests {
             return Run(typeof(Child).GetMethod("Report"), answers, args);
         }
 
+        //  Runs the built program itself, `mono CryptPad.exe ARGS`, as the README starts it.
+        public Result Program(params string[] args) {
+            return Run(null, null, args);
+        }
+
         public static void Report() {
             Console.WriteLine("TITLE: " + Pad.Text);
             Console.WriteLine("TEXT: " + Pad.txtBody.Text.Replace("\r", "\\r").Replace("\n", "\\n"));
@@ -97,7 +102,8 @@ namespace CryptPad.Tests {
 
         Result Run(MethodBase test, string phase, string[] args) {
             ProcessStartInfo start = new ProcessStartInfo("mono");
-            start.Arguments = "\"" + new Uri(typeof(Child).Assembly.CodeBase).LocalPath + "\"";  // not the shadow copy
+            Type program = (null == test) ? typeof(global::CryptPad.CryptPad) : typeof(Child);
+            start.Arguments = "\"" + new Uri(program.Assembly.CodeBase).LocalPath + "\"";  // not the shadow copy
             foreach (string arg in args) {
                 start.Arguments += " \"" + arg + "\"";
             }
@@ -107,7 +113,9 @@ namespace CryptPad.Tests {
             start.StandardOutputEncoding = Encoding.UTF8;
             start.StandardErrorEncoding = Encoding.UTF8;
             start.WorkingDirectory = Dir;
-            start.EnvironmentVariables[TestVariable] = test.DeclaringType.FullName + "." + test.Name;
+            if (null != test) {
+                start.EnvironmentVariables[TestVariable] = test.DeclaringType.FullName + "." + test.Name;
+            }
             start.EnvironmentVariables["CRYPTPAD_PHASE"] = phase;   // Launch: the answers
             start.EnvironmentVariables["CRYPTPAD_DIR"] = Dir;
             start.EnvironmentVariables["HOME"] = Dir;

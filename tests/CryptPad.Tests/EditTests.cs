@@ -116,10 +116,9 @@ namespace CryptPad.Tests {
             if (Start()) {
                 return;
             }
-            string before = DateTime.Now.ToString("yyyy-MM-dd HH:mm");
             Menu("menuEditTimeDate");
-            string after = DateTime.Now.ToString("yyyy-MM-dd HH:mm");
-            Assert.Contains(Pad.txtBody.Text, new[] { before, after });
+            DateTime inserted = DateTime.ParseExact(Pad.txtBody.Text, "yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture);
+            Assert.InRange(DateTime.Now - inserted, TimeSpan.Zero, TimeSpan.FromMinutes(2));
         }
 
         [Fact]

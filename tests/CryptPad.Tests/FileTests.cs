@@ -45,21 +45,21 @@ namespace CryptPad.Tests {
         }
 
         [Fact]
-        public void J4_KeepsBackupsOnTheFirstSave() {
+        public void J4_KeepsBackupsOnTheFirstSaveOfEachOpening() {
             string file = File("notes.txt", "v1\r\n");
-            if (Start(file)) {
-                Assert.Equal("v3\r\n", System.IO.File.ReadAllText(file));
-                Assert.Equal("v1\r\n", System.IO.File.ReadAllText(file + ".1"));
-                Assert.False(System.IO.File.Exists(file + ".2"));
+            if (Start(file) && Start(file)) {
+                Assert.Equal("v1++++\r\n", System.IO.File.ReadAllText(file));
+                Assert.Equal("v1++\r\n", System.IO.File.ReadAllText(file + ".1"));
+                Assert.Equal("v1\r\n", System.IO.File.ReadAllText(file + ".2"));
+                Assert.False(System.IO.File.Exists(file + ".3"));
                 return;
             }
             Menu("menuToolsBackup2");
-            Pad.txtBody.SelectAll();
-            Pad.txtBody.Paste("v2");
-            Menu("menuFileSave");
-            Pad.txtBody.SelectAll();
-            Pad.txtBody.Paste("v3");
-            Menu("menuFileSave");
+            for (int save = 0; save < 2; save++) {
+                Pad.txtBody.SelectAll();
+                Pad.txtBody.Paste(Pad.txtBody.Text.TrimEnd() + "+");
+                Menu("menuFileSave");
+            }
         }
 
         [Fact]
@@ -144,9 +144,17 @@ namespace CryptPad.Tests {
             Pad.txtBody.Select(5, 0);
             Pad.txtBody.Paste(", kept");
             Reply("Cancel");
-            Menu("menuFileNew");
+            Menu("menuFileExit");
             Assert.Equal("Save " + file + "?", Messages.Last());
             Assert.Equal("draft, kept\r\n", Pad.txtBody.Text);
+            Reply("No");
+            Menu("menuFileNew");
+            Assert.Equal("", Pad.txtBody.Text);
+            Assert.Equal("draft\r\n", System.IO.File.ReadAllText(file));
+            Choose(10, file, "Open");
+            Menu("menuFileOpen");
+            Pad.txtBody.Select(5, 0);
+            Pad.txtBody.Paste(", kept");
             Reply("Yes");
             Pad.Close();
             Assert.True(Pad.IsDisposed);
