@@ -875,7 +875,7 @@ namespace CryptPad {
         private System.Windows.Forms.MenuItem menuToolsBackup1;
         private System.Windows.Forms.MenuItem menuToolsBackup2;
         private System.Windows.Forms.MenuItem menuToolsBackup3;
-        public System.Windows.Forms.TextBox txtBody;
+        public global::CryptPad.CompatibleTextBox txtBody;
         private System.Windows.Forms.MenuItem menuToolsCtrl;
         private System.Windows.Forms.MenuItem menuToolsWrap;
         private System.Windows.Forms.MenuItem menuToolsUnwrap;

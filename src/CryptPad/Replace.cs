@@ -44,6 +44,9 @@ namespace CryptPad
 		{
 			// Required for Windows Form Designer support
 			InitializeComponent();
+			// Mono's TextBox holds a ContextMenu of its own, which a right-click opens before the ContextMenuStrip.
+			textFind.ContextMenu = null;
+			textReplace.ContextMenu = null;
 			// Font used by ContextMenuStrip, checkBoxRegEx and ComboBox
 			Font = SystemFonts.MessageBoxFont;
 		}

@@ -21,7 +21,7 @@ namespace CryptPad.Tests {
             Encoding from = ("UTF-16RB" == verb) ? Encoding.Unicode : Encoding.BigEndianUnicode;
             string file = File("doc.txt", from.GetPreamble().Concat(from.GetBytes("a1\u00e9\r\n")).ToArray());
             Result result = Program("do", verb, file);
-            Assert.Equal(0, result.ExitCode);
+            Assert.True(0 == result.ExitCode, result.Output);
             Assert.Equal(hex, Hex(System.IO.File.ReadAllBytes(file)));
         }
 

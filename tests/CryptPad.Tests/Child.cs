@@ -268,6 +268,20 @@ namespace CryptPad.Tests {
             Pad.txtBody.Select(0, 0);
         }
 
+        //  Hands CONTROL a window message as Mono's X11 driver does for a key or a mouse button.
+        public static void Send(Control control, int message, int wParam, int lParam) {
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            wndProc.Invoke(control, new object[] { Message.Create(control.Handle, message, (IntPtr)wParam, (IntPtr)lParam) });
+        }
+
+        //  Types KEYS into the body, each a key press: WM_KEYDOWN, then WM_CHAR.
+        public static void Type(string keys) {
+            foreach (char key in keys) {
+                Send(Pad.txtBody, 0x0100, char.ToUpper(key), 0);
+                Send(Pad.txtBody, 0x0102, key, 0);
+            }
+        }
+
         public static bool Enabled(string menu) {
             return ((MenuItem)Get(Pad, menu)).Enabled;
         }

@@ -80,6 +80,30 @@ namespace CryptPad.Tests {
         }
 
         [Fact]
+        public void J10_UndoRevertsTheLastEditAndRedoesIt() {
+            string file = File("u.txt", "alpha beta\r\ngamma\r\n");
+            if (Start(file)) {
+                Assert.Equal("alpha beta\r\ngamma\r\n", System.IO.File.ReadAllText(file));
+                return;
+            }
+            Assert.False(Pad.txtBody.CanUndo);
+            Pad.txtBody.Select(12, 5);
+            Menu("menuEditDelete");
+            Menu("menuEditUndo");
+            Assert.Equal("alpha beta\r\ngamma\r\n", Pad.txtBody.Text);
+            Assert.Equal("gamma", Pad.txtBody.SelectedText);
+            Pad.txtBody.Select(17, 0);
+            Type("xyz");
+            Assert.Equal("alpha beta\r\ngammaxyz\r\n", Pad.txtBody.Text);
+            Menu("menuEditUndo");
+            Assert.Equal("alpha beta\r\ngamma\r\n", Pad.txtBody.Text);
+            Menu("menuEditUndo");
+            Assert.Equal("alpha beta\r\ngammaxyz\r\n", Pad.txtBody.Text);
+            Menu("menuEditUndo");
+            Menu("menuFileSave");
+        }
+
+        [Fact]
         public void J10_ReadOnlyTurnsEditingOff() {
             string file = File("locked.txt", "text\r\n");
             if (Start("DO", "READONLY", file)) {
@@ -109,6 +133,7 @@ namespace CryptPad.Tests {
             Menu("menuEditTranspose");
             Assert.Equal("Teh Quick Fox", Pad.txtBody.Text);
             Assert.Equal(2, Pad.txtBody.SelectionStart);
+            Assert.Equal(0, Pad.txtBody.SelectionLength);
         }
 
         [Fact]
@@ -179,6 +204,7 @@ namespace CryptPad.Tests {
             Menu("menuToolsLF");
             Assert.Equal("a\nb\nc\n", Pad.txtBody.Text);
             Body("one  \r\n   two \r\n");
+            Pad.txtBody.SelectionStart = 16;    // On the empty last line.
             Menu("menuToolsTrim");
             Assert.Equal("one\r\ntwo\r\n", Pad.txtBody.Text);
         }

@@ -45,6 +45,20 @@ namespace CryptPad.Tests {
         }
 
         [Fact]
+        public void J4_TypedLineBreaksAreSavedAsCrLf() {
+            string file = File("typed.txt", "");
+            if (Start(file)) {
+                Assert.Equal("x\r\n\r\nhij\r\n", System.IO.File.ReadAllText(file));
+                return;
+            }
+            Type("x\r\rhij");
+            Menu("menuFileSave");
+            Menu("menuFileReOpenAuto");
+            Assert.Empty(Messages);
+            Assert.Equal("x\r\n\r\nhij\r\n", Pad.txtBody.Text);
+        }
+
+        [Fact]
         public void J4_KeepsBackupsOnTheFirstSaveOfEachOpening() {
             string file = File("notes.txt", "v1\r\n");
             if (Start(file) && Start(file)) {

@@ -12,6 +12,14 @@ namespace CryptPad.Tests {
             ((CheckBox)Get(dialog, box)).Checked = on;
         }
 
+        //  A right-click on the box (WM_RBUTTONDOWN, WM_RBUTTONUP); picks ITEM of the menu it opened.
+        static void RightClick(Form dialog, string box, string menu, string item) {
+            Send((Control)Get(dialog, box), 0x0204, 2, 5 | 5 << 16);
+            Send((Control)Get(dialog, box), 0x0205, 0, 5 | 5 << 16);
+            Assert.True(((ContextMenuStrip)Get(dialog, menu)).Visible);
+            ((ToolStripMenuItem)Get(dialog, item)).PerformClick();
+        }
+
         [Fact]
         public void J13_FindNextAndPrevious() {
             if (Start()) {
@@ -125,10 +133,10 @@ namespace CryptPad.Tests {
             Assert.Equal("Insert a search pattern.", patterns.Text);
             Check(replace, "checkBoxRegEx", false);
             find.SelectAll();
-            ((ToolStripMenuItem)Get(replace, "toolStripMenuCopy")).PerformClick();
+            RightClick(replace, "textFind", "contextMenuStripFind", "toolStripMenuCopy");
             Assert.Equal("\t", Clipboard.GetText());
             Clipboard.SetText("x\ny");
-            ((ToolStripMenuItem)Get(replace, "toolStripReplaceMenuPaste")).PerformClick();
+            RightClick(replace, "textReplace", "contextMenuStripReplace", "toolStripReplaceMenuPaste");
             Assert.Equal(@"x\ny", ((TextBox)Get(replace, "textReplace")).Text);
         }
     }
