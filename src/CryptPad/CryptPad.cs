@@ -437,7 +437,9 @@ namespace CryptPad {
         }
 
         bool AutoOpen(string path) {
-            DiscardChanges();
+            if (DiscardChanges()) {
+                return true;
+            }
             NewAll(false);
             if (FileOpen(false,null,path)) {
                 return true;
@@ -478,7 +480,7 @@ namespace CryptPad {
             automation = true;
             path = Path.GetFullPath(path);
             System.Environment.CurrentDirectory = Path.GetDirectoryName(Path.GetFullPath(path));
-            StreamReader s = new StreamReader(path);
+            StreamReader s = new StreamReader(new MemoryStream(File.ReadAllBytes(path)));   // The file is not held open while the lines run.
             System.Collections.Generic.List<string> arguments = new System.Collections.Generic.List<string>();
             automation_script_line = 0;
             while (!s.EndOfStream) {
@@ -956,7 +958,7 @@ namespace CryptPad {
             string[] sa = txtBody.Lines;
             int l = sa.Length;
             int oldSize = 0;
-            int insertionpoint = -1;
+            int insertionpoint = 2;     // No line holds a character: the start, after the - 2 below.
             int i = 0;
             for (j = 0;j < l;j++) {
                 int size = sa[j].Length;
@@ -1544,9 +1546,9 @@ namespace CryptPad {
 
         string Decrypt(string s) {
             bool two;
-            if (s.StartsWith(encryption_prefix2)) {
+            if (s.StartsWith(encryption_prefix2) && 21 <= s.Length) {
                 two = true;
-            } else if (s.StartsWith(encryption_prefix)) {
+            } else if (s.StartsWith(encryption_prefix) && 12 <= s.Length) {
                 two = false;
             } else {
                 encryption_string = null;

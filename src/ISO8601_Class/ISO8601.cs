@@ -93,7 +93,7 @@ namespace ISO8601_Class
 			System.DateTime	datetime
 		)
 		{
-			return datetime.ToString (formats[4]);
+			return datetime.ToString (formats[4], System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		public static string
@@ -101,7 +101,7 @@ namespace ISO8601_Class
 			System.DateTime	datetime
 		)
 		{
-			return datetime.ToString (formats[5]);
+			return datetime.ToString (formats[5], System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		public static string
@@ -109,7 +109,7 @@ namespace ISO8601_Class
 			System.DateTime	datetime
 		)
 		{
-			return datetime.ToString (formats[6]);
+			return datetime.ToString (formats[6], System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 
@@ -118,7 +118,7 @@ namespace ISO8601_Class
 			System.DateTime	datetime
 		)
 		{
-			return datetime.ToString (formats[3]);
+			return datetime.ToString (formats[3], System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 
@@ -127,7 +127,7 @@ namespace ISO8601_Class
 			System.DateTime	datetime
 		)
 		{
-			return datetime.ToString (formats[0]);
+			return datetime.ToString (formats[0], System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		public static string
@@ -135,7 +135,7 @@ namespace ISO8601_Class
 			System.DateTime	datetime
 		)
 		{
-			return datetime.ToString (formats[1]);
+			return datetime.ToString (formats[1], System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		public static string
@@ -143,7 +143,7 @@ namespace ISO8601_Class
 			System.DateTime	datetime
 		)
 		{
-			return datetime.ToString (formats[2]);
+			return datetime.ToString (formats[2], System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 

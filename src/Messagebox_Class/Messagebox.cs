@@ -211,8 +211,10 @@ namespace Messagebox_Class
 
 				// Measuring at the text box width lets long lines wrap, so the height grows
 				// instead of the width.
-				SizeF	size = form.CreateGraphics ().MeasureString (
+				Graphics	graphics = form.CreateGraphics ();
+				SizeF	size = graphics.MeasureString (
 						text, form.textMessage.Font, form.textMessage.Width);
+				graphics.Dispose ();
 
 				// Ten pixels of slack keep the measured text from wrapping once the form shrinks.
 				int	newsize = (int) size.Width + 10;
@@ -252,7 +254,9 @@ namespace Messagebox_Class
 				form.Text = Application.ProductName;
 				if (caption != null) form.Text += " - " + caption;
 
-				return form.ShowDialog ();
+				DialogResult	result = form.ShowDialog ();
+				form.Dispose ();
+				return result;
 			}
 
 

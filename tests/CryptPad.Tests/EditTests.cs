@@ -141,9 +141,14 @@ namespace CryptPad.Tests {
             if (Start()) {
                 return;
             }
-            Menu("menuEditTimeDate");
-            DateTime inserted = DateTime.ParseExact(Pad.txtBody.Text, "yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture);
-            Assert.InRange(DateTime.Now - inserted, TimeSpan.Zero, TimeSpan.FromMinutes(2));
+            //  ISO 8601 whatever the culture: th-TH counts years in the Buddhist era.
+            foreach (string culture in new[] { "en-US", "th-TH" }) {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
+                Body("");
+                Menu("menuEditTimeDate");
+                DateTime inserted = DateTime.ParseExact(Pad.txtBody.Text, "yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture);
+                Assert.InRange(DateTime.Now - inserted, TimeSpan.Zero, TimeSpan.FromMinutes(2));
+            }
         }
 
         [Fact]
@@ -184,6 +189,10 @@ namespace CryptPad.Tests {
             Menu("menuToolsASCII");
             Menu("menuToolsASCII");
             Assert.Equal("No non-ASCII characters found!", Messages.Last());
+            Body("\r\n\r\n");
+            Pad.txtBody.Select(2, 0);
+            Menu("menuToolsLong");
+            Assert.Equal(0, Pad.txtBody.SelectionStart);
         }
 
         [Fact]
