@@ -1721,25 +1721,25 @@ namespace CryptPad {
                 txtBody.SelectionStart = 0;
             }
             if (backup && 0 < Backup) {
-                    backup = false;
-                    string fn = file_stream.Name;
-                    for (int i = Backup;1 < i;i--) {
-                        Rename(fn + "." + (i - 1),fn + "." + i);
-                    }
-                    file_stream.Close();
-                    Rename(fn,fn + ".1");
-                    file_stream = new FileStream(fn,FileMode.OpenOrCreate,FileAccess.ReadWrite,FileShare.Read);
-                } else {
-                    file_stream.Seek(0,SeekOrigin.Begin);
-                    file_stream.SetLength(0);
+                backup = false;
+                string fn = file_stream.Name;
+                for (int i = Backup;1 < i;i--) {
+                    Rename(fn + "." + (i - 1),fn + "." + i);
                 }
-                StreamWriter writer = new StreamWriter(file_stream,saved_encoding);
-                writer.Write(text_area_output); // WriteLine adds extra \r\n when it already exists.
-                writer.Flush();
+                file_stream.Close();
+                Rename(fn,fn + ".1");
+                file_stream = new FileStream(fn,FileMode.OpenOrCreate,FileAccess.ReadWrite,FileShare.Read);
+            } else {
+                file_stream.Seek(0,SeekOrigin.Begin);
+                file_stream.SetLength(0);
+            }
+            StreamWriter writer = new StreamWriter(file_stream,saved_encoding);
+            writer.Write(text_area_output); // WriteLine adds extra \r\n when it already exists.
+            writer.Flush();
             txtBody.Modified = false;
             errorlevel = 0;
             return false;
-            }
+        }
 
         void Rename(string source,string destination) {
             if (!File.Exists(source)) {
