@@ -1470,7 +1470,7 @@ namespace CryptPad {
                 for (int j = 0;j < l;j += 16) {
                     for (i = 0;i < 16;i++) {
                         if (j + i < l) {
-                            sb.AppendFormat("{0:X2}",(int)bytes[j + i]);
+                            sb.AppendFormat("{0:X2}",bytes[j + i]);
                             if (i < 15 && i % 4 == 3) {
                                 sb.Append("·");  // Separate every four bytes.
                             } else {
