@@ -164,7 +164,7 @@ namespace Messagebox_Class
 					form.defaultbutton = form.button1;
 					form.AcceptButton = form.button1;
 					// buttonspace spans from the leftmost visible button to the right edge of
-					// button1; the width limit above uses it.
+					// button1; the width limit below uses it.
 					buttonspace = form.button1.Right - form.button1.Left;
 					break;
 				case MessageBoxButtons.OKCancel:
